@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+
+public class DildoGift : MonoBehaviour
+{
+
+    private GameController gc;
+    private Animator anim;
+    private Collider2D col;
+    public bool triggered = false;
+    bool xxx = false;
+    
+    void Start()
+    {
+        anim = GetComponent<Animator>();
+        // Needs a Canvas object carrying GameController.
+        GameObject canvas = GameObject.Find("Canvas");
+        gc = canvas.GetComponent<GameController>();
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (triggered)
+        {
+            anim.SetBool("SeekForPrey",true);
+        }
+    }
+    
+
+        
+    /// <summary>
+    /// Each physics step while triggered and overlapping schedules another dosth, so several may
+    /// fire after 0.5 s.
+    /// </summary>
+    private void OnTriggerStay2D(Collider2D col)
+    {
+        if (triggered)
+        {
+            this.col = col;
+            Invoke("dosth",0.5f);
+        }
+    }
+    
+    /// <summary>
+    /// Uses the last overlapping collider, which must carry a PlayerController.
+    /// </summary>
+    void dosth()
+    {
+        col.gameObject.GetComponent<PlayerController>().playable = false;
+        gc.RestaVida();
+    }
+    
+}
