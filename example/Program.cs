@@ -1,5 +1,5 @@
 // The start: does the engine's part for Main_Menu and Level_1 through the stand-in, then plays
-// Level_1 as a player would until game over.
+// Level_1 as a player would until game over and the restart.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -32,6 +32,8 @@ for (int round = 1; round <= 3; round++)
 }
 Engine.Step(0.1f);
 Print("after game over");
+Engine.Step(2);
+Print("restarted");
 
 static void Print(string step)
 {

@@ -21,13 +21,16 @@ public class ActivateRainbowKiller : MonoBehaviour
     void Update()
     {
         
-        // After timeToDeath seconds (0.5 by default) the rainbow's paused animation plays.
+        // timeToDeath seconds (0.5 by default) after an entry the rainbow's paused animation plays.
         if (timer >= timeToDeath)
         {
             rbk.anim.speed = 1;
         }
 
-        timer += Time.deltaTime;
+        if (startCounting)
+        {
+            timer += Time.deltaTime;
+        }
     }
 
     private void OnTriggerEnter2D(Collider2D col)

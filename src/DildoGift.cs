@@ -33,12 +33,11 @@ public class DildoGift : MonoBehaviour
 
         
     /// <summary>
-    /// Each physics step while triggered and overlapping schedules another dosth, so several may
-    /// fire after 0.5 s.
+    /// While triggered and overlapping, schedules one dosth 0.5 s later unless one is pending.
     /// </summary>
     private void OnTriggerStay2D(Collider2D col)
     {
-        if (triggered)
+        if (triggered && !IsInvoking("dosth"))
         {
             this.col = col;
             Invoke("dosth",0.5f);

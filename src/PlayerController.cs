@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// A/D move the transform directly and Space jumps. While not playable, the body is flung and
-/// Level_1 is reloaded every frame.
+/// Level_1 is reloaded two seconds later.
 /// </summary>
 public class PlayerController : MonoBehaviour
 {
@@ -21,6 +21,7 @@ public class PlayerController : MonoBehaviour
     private Animator anim;
     private Rigidbody2D player;
     private bool movedInThisFrame;
+    private float deathTimer;
 
 
     // Start is called before the first frame update
@@ -87,7 +88,12 @@ public class PlayerController : MonoBehaviour
             Camera.main.transform.SetParent(null);
             player.AddForce(new Vector2(-19000, 19000));
             player.AddTorque(190000);
-            SceneManager.LoadScene("Level_1");
+            // Reload only after two seconds, so the game over and the fling are seen.
+            deathTimer += Time.deltaTime;
+            if (deathTimer >= 2)
+            {
+                SceneManager.LoadScene("Level_1");
+            }
         }
     }
 

@@ -109,7 +109,7 @@ public class GameTests : EngineTest
     }
 
     [Fact]
-    public void DeadPlayerIsFlungAndLevelReloads()
+    public void DeadPlayerIsFlungAndLevelReloadsTwoSecondsLater()
     {
         Play("Level_1");
         var player = Find("Player");
@@ -120,6 +120,8 @@ public class GameTests : EngineTest
         Assert.Null(camera.parent);
         Assert.Equal(new Vector2(-19000, 19000), player.GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(190000, player.GetComponent<Rigidbody2D>().angularVelocity);
+        Assert.Same(player, Find("Player"));
+        Engine.Step(1.5f);
         Assert.Equal("Level_1", ActiveScene);
         Assert.NotSame(player, Find("Player"));
     }
@@ -160,6 +162,9 @@ public class GameTests : EngineTest
         // At zero lives nothing more happens.
         Find("Canvas").GetComponent<GameController>().RestaVida();
         Assert.False(PlayerPrefs.HasKey("life"));
+        // Game over stays on screen until the level reloads.
+        Engine.Step(1);
+        Assert.True(Find("GameOver").GetComponent<Text>().enabled);
     }
 
     [Fact]

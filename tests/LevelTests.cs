@@ -145,6 +145,8 @@ public class LevelTests : EngineTest
         Enter(trigger.gameObject, Find("Player"));
         Engine.Step(0.25f);
         Assert.True(gift.GetComponent<Animator>().GetBool("SeekForPrey"));
+        // Two physics steps in one frame schedule one hit.
+        Enter(gift.gameObject, Find("Player"), "OnTriggerStay2D");
         Enter(gift.gameObject, Find("Player"), "OnTriggerStay2D");
         Engine.Step(0.25f);
         Assert.True(pc.playable);
@@ -172,12 +174,15 @@ public class LevelTests : EngineTest
     }
 
     [Fact]
-    public void RainbowPlaysAfterHalfASecondAndKillsOnlyWhenArmed()
+    public void RainbowPlaysHalfASecondAfterAnEntryAndKillsOnlyWhenArmed()
     {
         var rainbow = Make<RainbowKillerScript, Animator>("Rainbow");
-        Make<ActivateRainbowKiller>("Activator");
+        var activator = Make<ActivateRainbowKiller>("Activator");
         var log = new StringWriter();
         Console.SetOut(log);
+        Engine.Step(1);
+        Assert.Equal(0, rainbow.anim.speed);
+        Enter(activator.gameObject, player);
         Engine.Step(0.25f);
         Engine.Step(0.25f);
         Assert.Equal(0, rainbow.anim.speed);

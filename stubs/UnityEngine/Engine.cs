@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
         internal static string pending, active = "";
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
-        static readonly List<(float due, Action action)> timers = new List<(float, Action)>();
+        static readonly List<(float due, Action action, object key)> timers = new List<(float, Action, object)>();
         static float time;
 
         /// <summary>Set by Application.Quit: the host stops.</summary>
@@ -54,7 +54,9 @@ namespace UnityEngine
             if (pending != null) Load(pending);
         }
 
-        internal static void After(float seconds, Action action) => timers.Add((time + seconds, action));
+        internal static void After(float seconds, Action action, object key = null) => timers.Add((time + seconds, action, key));
+
+        internal static bool Pending(object key) => timers.Any(t => Equals(t.key, key));
 
         public static void Hold(KeyCode key, bool down)
         {

@@ -106,7 +106,9 @@ namespace UnityEngine
     {
         internal bool started;
 
-        public void Invoke(string methodName, float time) => Engine.After(time, () => Message(methodName));
+        public void Invoke(string methodName, float time) => Engine.After(time, () => Message(methodName), (this, methodName));
+
+        public bool IsInvoking(string methodName) => Engine.Pending((this, methodName));
 
         internal void Message(string methodName, object value = null)
         {
