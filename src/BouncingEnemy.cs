@@ -17,7 +17,7 @@ public class BouncingEnemy : MonoBehaviour
     {
         
         // Y is rebuilt from x each frame: 2·|sin x| hops between 0 and 2.
-        transform.position = new UnityEngine.Vector2(transform.position.x + speed,2*Mathf.Abs(Mathf.Sin(transform.position.x)));
+        transform.position = new Vector2(transform.position.x + speed,2*Mathf.Abs(Mathf.Sin(transform.position.x)));
         
     }
 }
