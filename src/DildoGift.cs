@@ -33,21 +33,21 @@ public class DildoGift : MonoBehaviour
 
         
     /// <summary>
-    /// While triggered and overlapping, schedules one dosth 0.5 s later unless one is pending.
+    /// While triggered and overlapping, schedules one hitPlayer 0.5 s later unless one is pending.
     /// </summary>
     private void OnTriggerStay2D(Collider2D col)
     {
-        if (triggered && !IsInvoking("dosth"))
+        if (triggered && !IsInvoking("hitPlayer"))
         {
             this.col = col;
-            Invoke("dosth",0.5f);
+            Invoke("hitPlayer",0.5f);
         }
     }
     
     /// <summary>
     /// Uses the last overlapping collider, which must carry a PlayerController.
     /// </summary>
-    void dosth()
+    void hitPlayer()
     {
         col.gameObject.GetComponent<PlayerController>().playable = false;
         gc.RestaVida();

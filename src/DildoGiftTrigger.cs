@@ -12,10 +12,10 @@ public class DildoGiftTrigger : MonoBehaviour
     void Start()
     {
         // Needs objects named DildoGift and Player.
-        GameObject dimeldoTransformer = GameObject.Find("DildoGift");
+        GameObject dildoGift = GameObject.Find("DildoGift");
         GameObject player = GameObject.Find("Player");
         pc = player.GetComponent<PlayerController>();
-        dg = dimeldoTransformer.GetComponent<DildoGift>();
+        dg = dildoGift.GetComponent<DildoGift>();
     }
 
     // Update is called once per frame

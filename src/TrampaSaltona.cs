@@ -15,8 +15,8 @@ public class TrampaSaltona : MonoBehaviour
         {
         
             // Each Player entry spawns another child, 15 right and 3 up.
-            Transform bombImg = Instantiate(saltona,this.transform);
-            bombImg.localPosition = new Vector3(15,3,0);
+            Transform saltonaImg = Instantiate(saltona,this.transform);
+            saltonaImg.localPosition = new Vector3(15,3,0);
         }
     }
 }
